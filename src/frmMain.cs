@@ -46,8 +46,8 @@ namespace cod2ps
                 {
                     // OpenSubKey returns null when the game's key is absent, so this call throws
                     // and the error branch runs. If the key exists but has no InstallPath value,
-                    // "0" is used and saved as the path.
-                    CoD2InstallPath = myreg.GetValue("InstallPath", "0").ToString();
+                    // GetValue returns null and ToString throws the same way.
+                    CoD2InstallPath = myreg.GetValue("InstallPath").ToString();
                     // The path is saved before the message is shown, so later runs take the branch
                     // above and never read the game's key again.
                     myregkeysave.SetValue("InstallPath", CoD2InstallPath);
