@@ -11,6 +11,8 @@ namespace cod2ps.Tests
 {
     public class frmMainTests : IDisposable
     {
+        // Each version holds the first three of these files, and one more for each version after 1.0.
+        static readonly string[] Versions = { "1.0", "1.2", "1.3" };
         static readonly string[] AllFiles = { "CoD2MP_s.exe", "gfx_d3d_mp_x86_s.dll", "gfx_d3d_x86_s.dll", "main/iw_15.iwd", "main/localized_english_iw11.iwd" };
         readonly string Install = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()) + "/";
 
@@ -23,12 +25,13 @@ namespace cod2ps.Tests
         public frmMainTests()
         {
             // The patch folders the program copies from, beside the test program.
-            foreach (string version in new[] { "1.0", "1.2", "1.3" })
+            for (int v = 0; v < Versions.Length; v++)
             {
-                foreach (string file in AllFiles.Take(version == "1.0" ? 3 : version == "1.2" ? 4 : 5))
+                foreach (string file in AllFiles.Take(3 + v))
                 {
-                    Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(Application.StartupPath, version, file)));
-                    File.WriteAllText(Path.Combine(Application.StartupPath, version, file), version + " " + file);
+                    string patch = Path.Combine(Application.StartupPath, Versions[v], file);
+                    Directory.CreateDirectory(Path.GetDirectoryName(patch));
+                    File.WriteAllText(patch, Versions[v] + " " + file);
                 }
             }
             Directory.CreateDirectory(Install + "main");
@@ -43,7 +46,7 @@ namespace cod2ps.Tests
         public void Dispose()
         {
             Directory.Delete(Install, true);
-            foreach (string version in new[] { "1.0", "1.2", "1.3" })
+            foreach (string version in Versions)
             {
                 Directory.Delete(Path.Combine(Application.StartupPath, version), true);
             }
