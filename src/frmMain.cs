@@ -30,6 +30,8 @@ namespace cod2ps
             {
                 MessageBox.Show("Make sure you have permissions to read/write the registry!", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 Application.Exit();
+                myreg?.Close();
+                return;
             }
             try // Install Path is already in Registry
             {
@@ -65,6 +67,8 @@ namespace cod2ps
                 
             }
             
+            myreg?.Close();
+            myregkeysave.Close();
         }
 
         private void cmd1_Click(object sender, EventArgs e)

@@ -110,8 +110,16 @@ namespace cod2ps.Tests
         }
 
         [Fact]
-        public void NoGameKeyOrNoInstallPathIsAnErrorAndSavesNothing()
+        public void RegistryErrorsOnLoadShowOneMessageAndSaveNothing()
         {
+            // A file where our own key belongs makes creating the key fail, as missing rights do.
+            string own = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") + "/LocalMachine/software/cod2ps";
+            File.WriteAllText(own, "");
+            List<string> captions = Run(null);
+            File.Delete(own);
+            Assert.Equal(new[] { "ERROR" }, captions);
+            Assert.Null(Registry.LocalMachine.GetValue("InstallPath"));
+
             Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Activision\Call of Duty 2").DeleteValue("InstallPath");
             Assert.Equal(new[] { "Error" }, Run(null));
             Assert.Null(Saved());
