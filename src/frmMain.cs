@@ -10,7 +10,7 @@ namespace cod2ps
     public partial class frmMain : Form
     {
         private string CoD2InstallPath;
-        private string MyKey;
+        private string InstallPath;
 
         public frmMain()
         {
@@ -38,7 +38,7 @@ namespace cod2ps
                 // GetValue returns null when our own key has no InstallPath yet, so ToString
                 // throws and control drops into the catch below. That exception is what marks the
                 // first run.
-                MyKey = myregkeysave.GetValue("InstallPath").ToString();
+                InstallPath = myregkeysave.GetValue("InstallPath").ToString();
                 lblCallofDutyInstall.Text = "My xfire: examplegamer";
                 lblCallofDutyInstall.ForeColor = Color.Black;
             }
@@ -53,7 +53,7 @@ namespace cod2ps
                     // The path is saved before the message is shown, so later runs take the branch
                     // above and never read the game's key again.
                     myregkeysave.SetValue("InstallPath", CoD2InstallPath);
-                    MyKey = CoD2InstallPath;
+                    InstallPath = CoD2InstallPath;
                     lblCallofDutyInstall.Text = "My xfire: examplegamer";
                     lblCallofDutyInstall.ForeColor = Color.Black;
                     MessageBox.Show("Call of Duty 2 Install Path Found. This message should only show on first run.", "Hurray!", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -75,15 +75,15 @@ namespace cod2ps
         {
             try
             {
-                // File names are appended straight onto MyKey, so the stored path must end with a
+                // File names are appended straight onto InstallPath, so the stored path must end with a
                 // directory separator. The copies run in order and overwrite existing files. If
                 // one fails, the files copied before it stay replaced and the error message is
                 // shown.
-                System.IO.File.Copy(Application.StartupPath + @"/1.0/CoD2MP_s.exe", MyKey + @"CoD2MP_s.exe", true);
+                System.IO.File.Copy(Application.StartupPath + @"/1.0/CoD2MP_s.exe", InstallPath + @"CoD2MP_s.exe", true);
                 // Version 1.0 copies no .iwd archives, so any archives left in main by 1.2 or 1.3
                 // stay in place.
-                System.IO.File.Copy(Application.StartupPath + @"/1.0/gfx_d3d_mp_x86_s.dll", MyKey + @"gfx_d3d_mp_x86_s.dll", true);
-                System.IO.File.Copy(Application.StartupPath + @"/1.0/gfx_d3d_x86_s.dll", MyKey + @"gfx_d3d_x86_s.dll", true);
+                System.IO.File.Copy(Application.StartupPath + @"/1.0/gfx_d3d_mp_x86_s.dll", InstallPath + @"gfx_d3d_mp_x86_s.dll", true);
+                System.IO.File.Copy(Application.StartupPath + @"/1.0/gfx_d3d_x86_s.dll", InstallPath + @"gfx_d3d_x86_s.dll", true);
                 MessageBox.Show("Call of Duty Switched to 1.0", "Success", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 Application.Exit();
 
@@ -98,12 +98,12 @@ namespace cod2ps
         {
             try
             {
-                System.IO.File.Copy(Application.StartupPath + @"/1.2/CoD2MP_s.exe", MyKey + @"CoD2MP_s.exe", true);
-                System.IO.File.Copy(Application.StartupPath + @"/1.2/gfx_d3d_mp_x86_s.dll", MyKey + @"gfx_d3d_mp_x86_s.dll", true);
-                System.IO.File.Copy(Application.StartupPath + @"/1.2/gfx_d3d_x86_s.dll", MyKey + @"gfx_d3d_x86_s.dll", true);
+                System.IO.File.Copy(Application.StartupPath + @"/1.2/CoD2MP_s.exe", InstallPath + @"CoD2MP_s.exe", true);
+                System.IO.File.Copy(Application.StartupPath + @"/1.2/gfx_d3d_mp_x86_s.dll", InstallPath + @"gfx_d3d_mp_x86_s.dll", true);
+                System.IO.File.Copy(Application.StartupPath + @"/1.2/gfx_d3d_x86_s.dll", InstallPath + @"gfx_d3d_x86_s.dll", true);
                 // The main subfolder must already exist under the install path, because File.Copy
                 // does not create directories.
-                System.IO.File.Copy(Application.StartupPath + @"/1.2/main/iw_15.iwd", MyKey + @"main/iw_15.iwd", true);
+                System.IO.File.Copy(Application.StartupPath + @"/1.2/main/iw_15.iwd", InstallPath + @"main/iw_15.iwd", true);
                 MessageBox.Show("Call of Duty Switched to 1.2", "Success", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                 Application.Exit();
@@ -118,12 +118,12 @@ namespace cod2ps
         {
             try
             {
-                System.IO.File.Copy(Application.StartupPath + @"/1.3/CoD2MP_s.exe", MyKey + @"CoD2MP_s.exe", true);
-                System.IO.File.Copy(Application.StartupPath + @"/1.3/gfx_d3d_mp_x86_s.dll", MyKey + @"gfx_d3d_mp_x86_s.dll", true);
-                System.IO.File.Copy(Application.StartupPath + @"/1.3/gfx_d3d_x86_s.dll", MyKey + @"gfx_d3d_x86_s.dll", true);
-                System.IO.File.Copy(Application.StartupPath + @"/1.3/main/iw_15.iwd", MyKey + @"main/iw_15.iwd", true);
+                System.IO.File.Copy(Application.StartupPath + @"/1.3/CoD2MP_s.exe", InstallPath + @"CoD2MP_s.exe", true);
+                System.IO.File.Copy(Application.StartupPath + @"/1.3/gfx_d3d_mp_x86_s.dll", InstallPath + @"gfx_d3d_mp_x86_s.dll", true);
+                System.IO.File.Copy(Application.StartupPath + @"/1.3/gfx_d3d_x86_s.dll", InstallPath + @"gfx_d3d_x86_s.dll", true);
+                System.IO.File.Copy(Application.StartupPath + @"/1.3/main/iw_15.iwd", InstallPath + @"main/iw_15.iwd", true);
                 // 1.3 is the only version that also replaces the localized English archive.
-                System.IO.File.Copy(Application.StartupPath + @"/1.3/main/localized_english_iw11.iwd", MyKey + @"main/localized_english_iw11.iwd", true);
+                System.IO.File.Copy(Application.StartupPath + @"/1.3/main/localized_english_iw11.iwd", InstallPath + @"main/localized_english_iw11.iwd", true);
                 MessageBox.Show("Call of Duty Switched to 1.3", "Success", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                 Application.Exit();
